@@ -1,0 +1,7 @@
+namespace Resources2
+{
+	internal enum OperandKind
+	{
+		Array
+	}
+}
