@@ -2,9 +2,9 @@ namespace Resources2
 {
 	internal sealed class ConstantSelector
 	{
-		internal static int SelectConstant(int b)
+		internal static int SelectConstant(int code)
 		{
-			switch (b - 113)
+			switch (code - 113)
 			{
 			default:
 				return -1;

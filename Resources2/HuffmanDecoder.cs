@@ -6,18 +6,16 @@ namespace Resources2
 
         internal TreeNode secondBranch;
 
-        internal static int ResolveCode(int a)
+        internal static int ResolveCode(int code)
         {
             // Any code without a mapping gives -1. Code 94 also maps to -1.
-            int result = -1;
-            int num = a;
-            if (num <= 112)
+            if (code <= 112)
             {
-                if (num != 85)
+                if (code != 85)
                 {
                     // Cases are offsets from 94. For example, code 100 is case 6 and gives -62,
                     // and code 112 is case 18 and gives -24.
-                    switch (num - 94)
+                    switch (code - 94)
                     {
                         case 0:
                             return -1;
@@ -40,7 +38,7 @@ namespace Resources2
                         case 18:
                             return -24;
                     }
-                    return result;
+                    return -1;
                 }
 
                 // Code 85 is checked apart from the offset switch.
@@ -48,17 +46,17 @@ namespace Resources2
             }
 
             // Above 112, only 116 and 120 have mappings.
-            if (num == 116)
+            if (code == 116)
             {
                 return -12;
             }
 
-            if (num == 120)
+            if (code == 120)
             {
                 return -11;
             }
 
-            return result;
+            return -1;
         }
     }
 }
