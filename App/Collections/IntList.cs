@@ -16,7 +16,7 @@ namespace App.Collections {
             if (count == items.Length)
             {
                 int[] array = new int[count * 2];
-                System.Array.Copy((System.Array)items, 0, (System.Array)array, 0, count);
+                System.Array.Copy(items, 0, array, 0, count);
                 items = array;
             }
             items[count] = item;
@@ -27,7 +27,7 @@ namespace App.Collections {
         public int[] ToArray()
         {
             int[] array = new int[count];
-            System.Array.Copy((System.Array)items, 0, (System.Array)array, 0, count);
+            System.Array.Copy(items, 0, array, 0, count);
             return array;
         }
 
