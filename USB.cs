@@ -102,51 +102,51 @@ public class USB
 
     [DllImport("hid.dll", SetLastError = true)]
 
-    private static extern bool HidD_FlushQueue(SafeFileHandle p0);
+    private static extern bool HidD_FlushQueue(SafeFileHandle hidDeviceObject);
 
     /// <summary>
     /// Returns the HID interface class GUID that is used for device enumeration.
     /// </summary>
     [DllImport("hid.dll", SetLastError = true)]
 
-    internal static extern void HidD_GetHidGuid(ref Guid p0);
+    internal static extern void HidD_GetHidGuid(ref Guid hidGuid);
 
     /// <summary>
     /// The preparsed data is needed by HidP_GetCaps.
     /// </summary>
     [DllImport("hid.dll", SetLastError = true)]
 
-    internal static extern bool HidD_GetPreparsedData(SafeFileHandle p0, ref IntPtr p1);
+    internal static extern bool HidD_GetPreparsedData(SafeFileHandle hidDeviceObject, ref IntPtr preparsedData);
 
     [DllImport("hid.dll", SetLastError = true)]
 
-    internal static extern int HidP_GetCaps(IntPtr p0, ref USB.HidpCapsStruct p1);
+    internal static extern int HidP_GetCaps(IntPtr preparsedData, ref USB.HidpCapsStruct capabilities);
 
     [DllImport("hid.dll", SetLastError = true)]
 
-    internal static extern bool HidD_GetAttributes(SafeFileHandle p0, ref USB.HIDD_ATTRIBUTES p1);
+    internal static extern bool HidD_GetAttributes(SafeFileHandle hidDeviceObject, ref USB.HIDD_ATTRIBUTES attributes);
 
     /// <summary>
     /// The handle that is returned must be released with SetupDiDestroyDeviceInfoList.
     /// </summary>
     [DllImport("setupapi.dll", SetLastError = true, CharSet = CharSet.Auto)]
 
-    internal static extern IntPtr SetupDiGetClassDevs(ref Guid p0, IntPtr p1, IntPtr p2, Int32 p3);
+    internal static extern IntPtr SetupDiGetClassDevs(ref Guid classGuid, IntPtr enumerator, IntPtr hwndParent, Int32 flags);
 
     [DllImport("setupapi.dll", SetLastError = true)]
 
-    internal static extern Int32 SetupDiDestroyDeviceInfoList(IntPtr p0);
+    internal static extern Int32 SetupDiDestroyDeviceInfoList(IntPtr deviceInfoSet);
 
     [DllImport("setupapi.dll", SetLastError = true)]
 
-    internal static extern bool SetupDiEnumDeviceInterfaces(IntPtr p0, IntPtr p1, ref Guid p2, Int32 p3, ref USB.DeviceInterfaceDataStruct p4);
+    internal static extern bool SetupDiEnumDeviceInterfaces(IntPtr deviceInfoSet, IntPtr deviceInfoData, ref Guid interfaceClassGuid, Int32 memberIndex, ref USB.DeviceInterfaceDataStruct deviceInterfaceData);
 
     /// <summary>
     /// Usually called twice: first to get the required size, then to fill the detail buffer.
     /// </summary>
     [DllImport("setupapi.dll", SetLastError = true, CharSet = CharSet.Auto)]
 
-    internal static extern bool SetupDiGetDeviceInterfaceDetail(IntPtr p0, ref USB.DeviceInterfaceDataStruct p1, IntPtr p2, Int32 p3, ref Int32 p4, IntPtr p5);
+    internal static extern bool SetupDiGetDeviceInterfaceDetail(IntPtr deviceInfoSet, ref USB.DeviceInterfaceDataStruct deviceInterfaceData, IntPtr deviceInterfaceDetailData, Int32 deviceInterfaceDetailDataSize, ref Int32 requiredSize, IntPtr deviceInfoData);
 
 
 
@@ -234,7 +234,7 @@ public class USB
 
         [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
 
-        internal static extern SafeFileHandle CreateFile(String p0, uint p1, Int32 p2, IntPtr p3, Int32 p4, Int32 p5, IntPtr p6);
+        internal static extern SafeFileHandle CreateFile(String fileName, uint desiredAccess, Int32 shareMode, IntPtr securityAttributes, Int32 creationDisposition, Int32 flagsAndAttributes, IntPtr templateFile);
 
         }
 
