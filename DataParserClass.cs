@@ -377,7 +377,7 @@ public class DataParserClass
 
 
     /// <summary>
-    /// There are 48 entries, which is more than the 32 bits of the uint
+    /// There are 44 entries, which is more than the 32 bits of the uint
     /// OperationAndFunctionOptions.
     /// </summary>
     public string[] Driver_OpationAndFunctionOptions_Array = { "SetSpeedSel: Voltage", "SetSpeedSel: PWM", "-",  "-", "-", "-", "-", "-",
